@@ -1,0 +1,8 @@
+namespace CSnipes
+{
+    public enum BulletType
+    {
+        Face,
+        Snipe
+    }
+}

@@ -1,0 +1,12 @@
+namespace CSnipes
+{
+    public enum GameState
+    {
+        None,
+        Active,
+        Paused,
+        Won,
+        Lost,
+        Aborted
+    }
+}
