@@ -199,7 +199,7 @@ namespace CSnipes
                     break;
                 
                 case Walls.VerticalEast:
-                    if (nDirX > 0)
+                    if (nDirX < 0)
                         return false;
                     nDirX *= -1;
                     nTryX = nDirX;
