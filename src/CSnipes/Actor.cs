@@ -111,19 +111,17 @@ namespace CSnipes
         /// <summary>
         /// Moves by (dx, dy) when the units there are free, round the wrap.
         /// </summary>
-        protected bool Move(int dx, int dy)
+        protected void Move(int dx, int dy)
         {
             Take(false);
-            bool bFree = objSpace.IsAreaEmpty(nX + dx, nY + dy, nSize, nSize);
 
-            if (bFree)
+            if (objSpace.IsAreaEmpty(nX + dx, nY + dy, nSize, nSize))
             {
                 nX = objSpace.MoveX(nX, dx);
                 nY = objSpace.MoveY(nY, dy);
             }
 
             Take(true);
-            return bFree;
         }
 
         /// <summary>
