@@ -23,16 +23,23 @@ namespace CSnipes
             if (IsHit)
                 return null;
 
-            // Beside a 2 x 2 factory: one unit before it, or two on from its top left.
-            int d = RandomDirection((dx, dy) =>
-                objSpace.IsAreaEmpty(nX + (dx > 0 ? 2 : dx), nY + (dy > 0 ? 2 : dy), 1, 1));
+            int d = RandomDirection((dx, dy) => objSpace.IsAreaEmpty(nX + Beside(dx), nY + Beside(dy), 1, 1));
 
             if (d < 0)
                 return null;
 
             int DirX = DirectionsX[d];
             int DirY = DirectionsY[d];
-            return new Snipe(objSpace, nX + (DirX > 0 ? 2 : DirX), nY + (DirY > 0 ? 2 : DirY), DirX, DirY);
+            return new Snipe(objSpace, nX + Beside(DirX), nY + Beside(DirY), DirX, DirY);
+        }
+
+        /// <summary>
+        /// Offset from the factory's top left to the unit beside it in a unit
+        /// direction: one before it, or two on past its 2 x 2 units.
+        /// </summary>
+        private static int Beside(int Direction)
+        {
+            return Direction > 0 ? 2 : Direction;
         }
     }
 }
