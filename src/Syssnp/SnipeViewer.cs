@@ -260,6 +260,7 @@ namespace CSnipes
             this.face.MoveRight = false;
             this.face.MoveUp = false;
             DialogResult result = MessageBox.Show("Game paused.  Do you want to continue this game?", "Pause", MessageBoxButtons.YesNoCancel);
+            this.Focus();
             this.nState = GameState.Active;
             return result;
         }

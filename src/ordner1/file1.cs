@@ -144,6 +144,7 @@ namespace CSnipes
                 return;
             }
             snipeViewer1.StartGame(profile);
+            snipeViewer1.Focus();
 
         }
     }
