@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -104,8 +106,24 @@ namespace CSnipes.Tests
         [Fact]
         public void TheLastLifeLostEndsTheGameAndYesStartsAnother()
         {
+            EndAndPlayAgain(World.KillFace, GameState.Lost);
+        }
+
+        [Fact]
+        public void EveryFactoryAndSnipeGoneWinsAndYesStartsAnother()
+        {
+            EndAndPlayAgain(v => World.Kill(v, World.Get<List<Factory>>(v, "lstFactories").ToArray()), GameState.Won);
+        }
+
+        /// <summary>
+        /// Ends a one-life game in the shown window, answers Yes and OK, and
+        /// checks that a new game runs and has the keys.
+        /// </summary>
+        private static void EndAndPlayAgain(Action<SnipeViewer> End, GameState Expected)
+        {
             using (FormMain game = new FormMain(Profile(1)))
             {
+                game.Show();
                 SnipeViewer v = World.Viewer(game);
                 GameState ended = GameState.None;
                 using (Answers a = new Answers(f =>
@@ -114,13 +132,15 @@ namespace CSnipes.Tests
                     f.DialogResult = DialogResult.Yes;
                 }, f => f.AcceptButton.PerformClick()))
                 {
-                    World.KillFace(v);
+                    End(v);
                     Assert.Equal(new[] { "Game over", "Game Settings" }, a.Titles);
                 }
-                Assert.Equal(GameState.Lost, ended);
+                Assert.Equal(Expected, ended);
                 Assert.Equal(GameState.Active, v.CurrentState);
                 Assert.Equal(1, v.LivesRemaining);
                 Assert.Equal(4, v.FactoriesRemaining);
+                Assert.True(v.Focused);
+                game.Close();
             }
         }
 
@@ -134,6 +154,7 @@ namespace CSnipes.Tests
                 SnipeViewer v = World.Viewer(game);
                 World.Call(v, "ProcessCmdKey", new Message(), Keys.Escape);
                 Assert.Equal(GameState.Active, v.CurrentState);
+                Assert.True(v.Focused);
                 World.Call(v, "ProcessCmdKey", new Message(), Keys.Escape);
                 Assert.Equal(GameState.Lost, v.CurrentState);
                 Assert.Equal(new[] { "Pause", "Pause", "Game over" }, a.Titles);

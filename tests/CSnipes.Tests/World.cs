@@ -66,16 +66,22 @@ namespace CSnipes.Tests
             Call(v, Down ? "OnKeyDown" : "OnKeyUp", new KeyEventArgs(k));
         }
 
-        /// <summary>
-        /// Puts a bullet on the face until it has exploded and the viewer has gone on.
-        /// </summary>
         public static void KillFace(SnipeViewer v)
         {
+            Kill(v, Get<Face>(v, "face"));
+        }
+
+        /// <summary>
+        /// Puts a bullet on each actor until it has exploded and the viewer has gone on.
+        /// </summary>
+        public static void Kill(SnipeViewer v, params Actor[] Targets)
+        {
             Space s = Get<Space>(v, "space");
-            Face f = Get<Face>(v, "face");
-            s.KillInc(f.CurrentX, f.CurrentY);
+            foreach (Actor a in Targets)
+                s.KillInc(Get<int>(a, "nX"), Get<int>(a, "nY"));
             Tick(v, 1);
-            s.KillDec(f.CurrentX, f.CurrentY);
+            foreach (Actor a in Targets)
+                s.KillDec(Get<int>(a, "nX"), Get<int>(a, "nY"));
             Tick(v, 10);
         }
 
