@@ -874,7 +874,7 @@ namespace CSnipes
                                 }
                             }
 
-                            if (this.bGenerateMaxSnipes && this.lstSnipes.Count >= this.nMaxSnipes)
+                            if (this.bGenerateMaxSnipes && (this.lstSnipes.Count >= this.nMaxSnipes || this.lstFactories.Count == 0))
                             {
                                 this.bGenerateMaxSnipes = false;
                                 break;

@@ -207,6 +207,24 @@ namespace CSnipes.Tests
         }
 
         [Fact]
+        public void MWithEveryFactoryGoneAndSnipesLeftEndsTheTick()
+        {
+            using (FormMain game = new FormMain(Profile(2)))
+            {
+                SnipeViewer v = World.Viewer(game);
+                World.Key(v, Keys.K, true);
+                World.Tick(v, 2);
+                World.Key(v, Keys.K, false);
+                World.Kill(v, World.Get<List<Factory>>(v, "lstFactories").ToArray());
+                Assert.Equal(0, v.FactoriesRemaining);
+                Assert.InRange(v.SnipesRemaining, 1, 39);
+                World.Key(v, Keys.M, true);
+                Assert.True(System.Threading.Tasks.Task.Run(() => World.Tick(v, 1)).Wait(10000));
+                Assert.Equal(GameState.Active, v.CurrentState);
+            }
+        }
+
+        [Fact]
         public void TheSettingsFileIsLoadedWithinRangeAndSaved()
         {
             GameProfile p = new GameProfile(false);
