@@ -2,32 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-
-
-
-
 
 namespace CSnipes
 {
     public class SnipeViewer : UserControl
     {
-        private EventHandler gameOverHandler;
-
-        public event EventHandler GameOver
-        {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add
-            {
-                this.gameOverHandler = (EventHandler)Delegate.Combine(this.gameOverHandler, value);
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove
-            {
-                this.gameOverHandler = (EventHandler)Delegate.Remove(this.gameOverHandler, value);
-            }
-        }
+        public event EventHandler GameOver;
 
         private int nGridWidth = 16;
 
@@ -83,7 +64,7 @@ namespace CSnipes
 
         private int nSnipeFireTicks = 0;
 
-        private int nSnipeFireTheshold = 4;
+        private int nSnipeFireThreshold = 4;
 
         private int nPercentDiagonalShots = 10;
 
@@ -240,9 +221,9 @@ namespace CSnipes
         {
             this.nState = NewState;
 
-            if (this.gameOverHandler != null)
+            if (this.GameOver != null)
             {
-                this.gameOverHandler((object)this, EventArgs.Empty);
+                this.GameOver(this, EventArgs.Empty);
             }
 
             this.Invalidate();
@@ -285,7 +266,6 @@ namespace CSnipes
 
         private void RemoveFace()
         {
-            TimeSpan time = DateTime.Now.Subtract(this.dtLast);
             this.dtLast = DateTime.Now;
             if (this.face != null)
             {
@@ -476,10 +456,9 @@ namespace CSnipes
         {
             try
             {
-                if (!(this.nState != GameState.Active))
+                if (this.nState == GameState.Active)
                 {
-                    Keys key = e.KeyData;
-                    switch (key)
+                    switch (e.KeyData)
                     {
                         case Keys.W:
                             this.face.FireUp = true;
@@ -528,10 +507,9 @@ namespace CSnipes
         {
             try
             {
-                if (!(this.nState != GameState.Active))
+                if (this.nState == GameState.Active)
                 {
-                    Keys key = e.KeyData;
-                    switch (key)
+                    switch (e.KeyData)
                     {
                         case Keys.Left:
                             this.face.MoveLeft = false;
@@ -649,10 +627,10 @@ namespace CSnipes
                 {
                     if (this.bAllowShooting && this.face.Visible)
                     {
-                        if (++this.nSnipeFireTicks >= this.nSnipeFireTheshold)
+                        if (++this.nSnipeFireTicks >= this.nSnipeFireThreshold)
                         {
                             this.nSnipeFireTicks = 0;
-                            int iNonEmpty = 0;
+                            int nInRange = 0;
 
                             List<Snipe> lstShootableSnipes = new List<Snipe>();
 
@@ -676,31 +654,29 @@ namespace CSnipes
                                         {
                                             lstShootableSnipes.Add(snipe);
                                         }
-                                        iNonEmpty++;
+                                        nInRange++;
                                     }
 
                                     snipe.Cocked = true;
                                 }
                             }
-                            if (iNonEmpty != 0)
+                            if (nInRange != 0)
                             {
-                                int nTestFire = iNonEmpty * this.nSnipePercentFireTest / 100;
+                                int nTestFire = nInRange * this.nSnipePercentFireTest / 100;
                                 if (nTestFire < 1)
                                 {
                                     nTestFire = 1;
                                 }
                                 while (nTestFire > 0)
                                 {
-                                    Snipe snipe2 = lstShootableSnipes[RandomNumbers.Next(0, lstShootableSnipes.Count)];
-                                    if (snipe2.Cocked)
+                                    Snipe snipe = lstShootableSnipes[RandomNumbers.Next(0, lstShootableSnipes.Count)];
+                                    if (snipe.Cocked)
                                     {
-                                        int fireSnipeX = snipe2.FireX;
-                                        int fireSnipeY = snipe2.FireY;                                        
-                                        Bullet bullet2 = this.TestFireSnipe(snipe2);
-                                        if (bullet2 != null)
+                                        Bullet snipeBullet = this.TestFireSnipe(snipe);
+                                        if (snipeBullet != null)
                                         {
-                                            this.lstBullets.Add(bullet2);
-                                            snipe2.Cocked = false;
+                                            this.lstBullets.Add(snipeBullet);
+                                            snipe.Cocked = false;
                                         }
                                         nTestFire--;
                                     }
@@ -797,10 +773,10 @@ namespace CSnipes
 
                         for (int i = 0; i < nLoopsCnt; i++)
                         {
-                            Snipe snipe = this.CreateSnipe();
-                            if (snipe != null)
+                            Snipe newSnipe = this.CreateSnipe();
+                            if (newSnipe != null)
                             {
-                                this.lstSnipes.Add(snipe);
+                                this.lstSnipes.Add(newSnipe);
                             }
                             this.face.DoTick();
                             foreach (Factory factory in this.lstFactories)
@@ -808,9 +784,9 @@ namespace CSnipes
                                 factory.DoTick();
                             }
 
-                            foreach (Snipe snipe2 in this.lstSnipes)
+                            foreach (Snipe snipe in this.lstSnipes)
                             {
-                                snipe2.DoTick();
+                                snipe.DoTick();
                             }
 
                             foreach (Bullet bullet in this.lstBullets)
@@ -821,56 +797,53 @@ namespace CSnipes
                             this.GenerateBullets();
                             this.face.Test();
                             
-                            foreach (Factory factory2 in this.lstFactories)
+                            foreach (Factory factory in this.lstFactories)
                             {
-                                factory2.Test();
+                                factory.Test();
                             }
 
-                            foreach (Snipe snipe3 in this.lstSnipes)
+                            foreach (Snipe snipe in this.lstSnipes)
                             {
-                                snipe3.Test();
+                                snipe.Test();
                             }
                             
-                            foreach (Bullet bullet2 in this.lstBullets)
+                            foreach (Bullet bullet in this.lstBullets)
                             {
-                                bullet2.Test();
+                                bullet.Test();
                             }
 
-                            int iIndex2;
-                            for (iIndex2 = 0; iIndex2 < this.lstFactories.Count; iIndex2++)
+                            for (int j = 0; j < this.lstFactories.Count; j++)
                             {
-                                Factory factory3 = this.lstFactories[iIndex2];
-                                if (!factory3.IsAlive)
+                                Factory factory = this.lstFactories[j];
+                                if (!factory.IsAlive)
                                 {
-                                    factory3.Remove();
+                                    factory.Remove();
                                     this.nFactoriesDestroyed++;
-                                    this.lstFactories.RemoveAt(iIndex2);
-                                    iIndex2--;
+                                    this.lstFactories.RemoveAt(j);
+                                    j--;
                                 }
                             }
 
-                            int iIndex3;
-                            for (iIndex3 = 0; iIndex3 < this.lstSnipes.Count; iIndex3++)
+                            for (int j = 0; j < this.lstSnipes.Count; j++)
                             {
-                                Snipe snipe4 = this.lstSnipes[iIndex3];
-                                if (!snipe4.IsAlive)
+                                Snipe snipe = this.lstSnipes[j];
+                                if (!snipe.IsAlive)
                                 {
-                                    snipe4.Remove();
+                                    snipe.Remove();
                                     this.nSnipesDestroyed++;
-                                    this.lstSnipes.RemoveAt(iIndex3);
-                                    iIndex3--;
+                                    this.lstSnipes.RemoveAt(j);
+                                    j--;
                                 }
                             }
 
-                            int iIndex4;
-                            for (iIndex4 = 0; iIndex4 < this.lstBullets.Count; iIndex4++)
+                            for (int j = 0; j < this.lstBullets.Count; j++)
                             {
-                                Bullet bullet3 = this.lstBullets[iIndex4];
-                                if (!bullet3.IsAlive)
+                                Bullet bullet = this.lstBullets[j];
+                                if (!bullet.IsAlive)
                                 {
-                                    bullet3.Remove();
-                                    this.lstBullets.RemoveAt(iIndex4);
-                                    iIndex4--;
+                                    bullet.Remove();
+                                    this.lstBullets.RemoveAt(j);
+                                    j--;
                                 }
                             }
 
