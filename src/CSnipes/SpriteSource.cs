@@ -154,7 +154,7 @@ namespace CSnipes
                     for (int Column = 0; Column < 3; Column++)
                     {
                         Bitmap NewSnipe = new Bitmap(Size, Size);
-                        using (Graphics g = Graphics.FromImage((Image)NewSnipe))
+                        using (Graphics g = Graphics.FromImage(NewSnipe))
                         {
                             g.Clear(Color.Transparent);
 
