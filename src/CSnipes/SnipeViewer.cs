@@ -88,8 +88,6 @@ namespace CSnipes
 
         private GameState nState;
 
-        private DateTime dtLast = DateTime.MinValue;
-
         private bool bInTick = false;
 
         private IContainer components;
@@ -266,7 +264,6 @@ namespace CSnipes
 
         private void RemoveFace()
         {
-            this.dtLast = DateTime.Now;
             if (this.face != null)
             {
                 this.face.Remove();
